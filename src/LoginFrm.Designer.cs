@@ -69,7 +69,9 @@ namespace GravityModel
             // 
             // LoginFrm
             // 
+#if NETCOREAPP
             AutoScaleDimensions = new SizeF(8F, 20F);
+#endif
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(608, 370);
             ControlBox = false;

@@ -13,4 +13,19 @@ namespace GravityModel
             Application.Run(new LoginFrm());
         }
     }
+
+    internal static class ApplicationConfiguration
+    {
+        /// <summary>
+        ///  Initializes the application configuration.
+        /// </summary>
+        public static void Initialize()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+#if NETCOREAPP
+            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
+        }
+    }
 }

@@ -293,7 +293,9 @@ namespace GravityModel
             // 
             // RdTypeFrm
             // 
+#if NETCOREAPP
             this.AutoScaleDimensions = new SizeF(17F, 41F);
+#endif
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.ControlLightLight;
             this.ClientSize = new Size(968, 912);

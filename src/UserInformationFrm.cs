@@ -29,7 +29,7 @@ namespace GravityModel
 
         private void btnBack_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -50,8 +50,8 @@ namespace GravityModel
                 return;
             }
 
-            DA<GravityModel.Models.Users> userDA = new DA<GravityModel.Models.Users>(GravityModel.Models.MySession.MainConnectionString);
-            GravityModel.Models.Users user = new GravityModel.Models.Users
+            DA<global::GravityModel.Models.Users> userDA = new DA<global::GravityModel.Models.Users>(global::GravityModel.Models.MySession.MainConnectionString);
+            global::GravityModel.Models.Users user = new global::GravityModel.Models.Users
             {
                 username = txtName.Text,
                 email = txtEmail.Text,
@@ -68,7 +68,7 @@ namespace GravityModel
             userDA.save(user);
 
             MessageBox.Show("User information saved successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            this.Hide();
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -200,7 +200,9 @@ namespace GravityModel
             // 
             // UserInformationFrm
             // 
+#if NETCOREAPP
             this.AutoScaleDimensions = new SizeF(8F, 20F);
+#endif
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.Window;
             this.ClientSize = new Size(392, 337);

@@ -331,7 +331,7 @@ namespace GravityModel.Models
 
         public static string MainConnectionString
         {
-            get { return "Data Source=sqlserver.example;Database=app_webusers;User Id=<DB_USER>;Password=<DB_PASSWORD>"; }
+            get { return System.Configuration.ConfigurationManager.ConnectionStrings["MainConnectionString"].ConnectionString; }
         }
 
         public static Users CurrentUser { get; set; }
