@@ -85,9 +85,9 @@ namespace GravityModel
                     }
                 }
                 // The range is twice the pair count, so GravityIteration1 can keep advancing the
-                // same bar after the n*m steps taken here. Value is never reset, so a later run
-                // starts from where the previous one stopped.
+                // same bar after the n*m steps taken here. Each run starts the bar at 0.
                 progressBar.Maximum = originCounts.Count * DestinCounts.Count * 2;
+                progressBar.Value = 0;
                 // The loops are 1-based, so the stored origin and destination numbers start at 1.
                 for (int i = 1; i <= originCounts.Count; i++)
                 {

@@ -76,6 +76,7 @@ namespace GravityModel
             // 
             userInformationToolStripMenuItem.Name = "userInformationToolStripMenuItem";
             resources.ApplyResources(userInformationToolStripMenuItem, "userInformationToolStripMenuItem");
+            userInformationToolStripMenuItem.Click += userInformationToolStripMenuItem_Click;
             // 
             // userGuideToolStripMenuItem
             // 

@@ -83,6 +83,12 @@ namespace GravityModel
         {
         }
 
+        private void userInformationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            UserInformationFrm ui = new UserInformationFrm();
+            ui.ShowDialog();
+        }
+
         private void toolReset_Click(object sender, EventArgs e)
         {
             try
