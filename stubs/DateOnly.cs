@@ -9,8 +9,6 @@ namespace System
         private DateOnly(DateTime date) => _date = date.Date;
 
         public static DateOnly FromDateTime(DateTime dateTime) => new DateOnly(dateTime);
-
-        public override string ToString() => _date.ToShortDateString();
     }
 
     public readonly struct TimeOnly
@@ -20,7 +18,5 @@ namespace System
         private TimeOnly(TimeSpan time) => _time = time;
 
         public static TimeOnly FromDateTime(DateTime dateTime) => new TimeOnly(dateTime.TimeOfDay);
-
-        public override string ToString() => _time.ToString();
     }
 }
