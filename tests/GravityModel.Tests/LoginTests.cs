@@ -9,7 +9,7 @@ namespace GravityModel.Tests
     public class LoginTests
     {
         // Registers a user the way UserInformationFrm's Save does, under a mobile number of its own.
-        internal static Users Register(string pass)
+        private static Users Register(string pass)
         {
             var user = new Users
             {
