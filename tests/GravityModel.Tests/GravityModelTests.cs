@@ -15,10 +15,6 @@ namespace GravityModel.Tests
 
         public GravityModelTests()
         {
-            // The first control connects this process to the X server for good. Xvfb resets when
-            // its last client leaves, and a process that connects during the reset fails; with
-            // this one connected, the runners coming and going never leave the server empty.
-            new Control().Dispose();
             // As LoginFrm does after a login.
             MySession.CurrentCompany = new Misc.DA<Company>(MySession.MainConnectionString).get(1).First();
         }
