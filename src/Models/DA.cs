@@ -124,7 +124,7 @@ namespace GravityModel.Models
 
         public void Inserttable(int ProjectID, string PrjctNme, string DstrctNme, int ZoneNo, int OriginNo, int destNo, double OD_Trips)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
             sqlConnection.Open();
 
@@ -175,7 +175,7 @@ namespace GravityModel.Models
         /// </summary>
         public void Creattable(int DestsNo)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             SqlCommand sqlCommand = new SqlCommand();
             string Flds = "";
 
@@ -240,7 +240,7 @@ namespace GravityModel.Models
         /// </summary>
         public void InsertTripsValue(string SQLSyntx)
         {
-            Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
+            using Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
 
             using (Microsoft.Data.SqlClient.SqlCommand cmd = new Microsoft.Data.SqlClient.SqlCommand(SQLSyntx, sqlConnection))
@@ -258,7 +258,7 @@ namespace GravityModel.Models
         /// </summary>
         public void ResetData()
         {
-            Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
+            using Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
 
             using (Microsoft.Data.SqlClient.SqlCommand cmd = new Microsoft.Data.SqlClient.SqlCommand("drop table OD_iteration; delete from OD_Matrix", sqlConnection))
