@@ -42,7 +42,7 @@ namespace GravityModel
 
         private void btnRegister_Click(object sender, EventArgs e)
         {
-            UserInformationFrm registerForm = new UserInformationFrm();
+            using UserInformationFrm registerForm = new UserInformationFrm();
             registerForm.ShowDialog();
         }
     }

@@ -85,7 +85,7 @@ namespace GravityModel
 
         private void userInformationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            UserInformationFrm ui = new UserInformationFrm();
+            using UserInformationFrm ui = new UserInformationFrm();
             ui.ShowDialog();
         }
 
