@@ -95,10 +95,12 @@ namespace GravityModel
             {
                 _ODMatrix.ResetData();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any exception from ResetData is shown with this message.
-                MessageBox.Show("The Database is already ready! Please stop clicking Reset unnecessarily.");
+                // Any exception from ResetData is shown with this message and its own error, since
+                // a failure other than an already dropped OD_iteration leaves the data in place.
+                MessageBox.Show("The Database is already ready! Please stop clicking Reset unnecessarily." + "\n" +
+                                "error:" + ex.Message);
             }
         }
 
