@@ -219,7 +219,7 @@ namespace GravityModel.Misc
                     sqlCommand.CommandType = CommandType.Text;
                     sqlConnection.Open();
 
-                    var AffectedRow = sqlCommand.ExecuteNonQuery();
+                    sqlCommand.ExecuteNonQuery();
                     sqlConnection.Close();
                 }
             }
@@ -232,7 +232,6 @@ namespace GravityModel.Misc
         /// </summary>
         public T? save(T model)
         {
-            int AffectedRow = 0;
             DataTable dataTable = new();
             using (SqlConnection sqlConnection = new SqlConnection(_connectionString))
             {
@@ -362,7 +361,6 @@ namespace GravityModel.Misc
 
         public List<T> get(string procedureName, SqlParameter[] parameters)
         {
-            List<T> collection = new List<T>();
             DataTable dataTable = GetDataTable(procedureName, parameters, CommandType.StoredProcedure);
             return datatableToObjects(dataTable);
         }

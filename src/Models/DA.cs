@@ -128,8 +128,6 @@ namespace GravityModel.Models
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
             sqlConnection.Open();
 
-            int result = 0;
-
             // Column names cannot be parameters, so the destination column is built from destNo. A
             // Destination column with that number must exist.
             string queryString = "INSERT INTO OD_Matrix (Project_ID, Project_Name, District_Name, Origin_Number,"
@@ -206,7 +204,7 @@ namespace GravityModel.Models
         /// </summary>
         public double GetRowSum(int OriginNo, int DestNo, DataColumn Column)
         {
-            double tst = 0, D1Sumonly = 0;
+            double D1Sumonly = 0;
 
             Debug.WriteLine("OriginNo =" + OriginNo.ToString() + " DestNo=" + DestNo.ToString() + " ColumnName=" + Column.ColumnName);
             if (!string.IsNullOrEmpty(Column.ColumnName) && !string.IsNullOrEmpty(Column.Table.Rows[OriginNo][DestNo].ToString())
