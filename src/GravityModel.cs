@@ -12,7 +12,7 @@ namespace GravityModel
     /// </summary>
     public class GravityModel
     {
-        readonly DA<TrafficModel1.Models.TrafficEntities> DataAceess = new DA<TrafficModel1.Models.TrafficEntities>();
+        readonly DA<TrafficModel1.Models.TrafficEntities> DataAccess = new DA<TrafficModel1.Models.TrafficEntities>();
         /// <summary>
         /// Gravity model for the transportation industry.
         /// The origin and destination values of every zone are weighted by the K-factor,
@@ -103,7 +103,7 @@ namespace GravityModel
                         // 4.333. A zero destSum gives Infinity or NaN, not an exception.
                         ODTrips = Math.Round((OrigValue * DestValue) / destSum, 3);
                         // One insert call per pair, so n*m calls in all.
-                        DataAceess.Inserttable(projectId, projectName, districtName, zoneNumber, i, j, ODTrips);
+                        DataAccess.Inserttable(projectId, projectName, districtName, zoneNumber, i, j, ODTrips);
                         Debug.WriteLine("GravityTrips row String: " + ODTrips.ToString());
                     }
                 }
@@ -135,7 +135,7 @@ namespace GravityModel
             int origNum = 0;
             // The query returns exactly five DestSum columns, so each list below gets five
             // entries.
-            ds = DataAceess.SelectSet(
+            ds = DataAccess.SelectSet(
                 "select Origin_Number,sum(Destination1) as DestSum1,sum(Destination2) as DestSum2,sum(Destination3) as DestSum3,sum(Destination4) as DestSum4,sum(Destination5) as DestSum5 from OD_Matrix group by Origin_Number",
                 "OD_Matrix");
 
@@ -163,7 +163,7 @@ namespace GravityModel
                             if (row[column.ColumnName] != null && !String.IsNullOrEmpty(row[column.ColumnName].ToString()))
                             {
                                 rowNum += 1;
-                                sum += DataAceess.GetRowSum(index, rowNum, column);
+                                sum += DataAccess.GetRowSum(index, rowNum, column);
                                 destSum += Convert.ToDouble(row[column.ColumnName.ToString()].ToString());
                             }
                         }
@@ -183,7 +183,7 @@ namespace GravityModel
 
 
             // rowNum here is the non-null row count of the last DestSum column only.
-            DataAceess.Creattable(rowNum);
+            DataAccess.Creattable(rowNum);
 
             // Despite its name, OrigSum totals the destination column sums and is the denominator
             // below. Both lists always have equal length because they are filled together.
@@ -245,9 +245,9 @@ namespace GravityModel
 
             }
 
-            DataAceess.InsertTripsValue(totalInsertInto);
+            DataAccess.InsertTripsValue(totalInsertInto);
 
-            double ErrValue = DataAceess.TestError(TripsCountsOrig, TripsCountsDestn);
+            double ErrValue = DataAccess.TestError(TripsCountsOrig, TripsCountsDestn);
             // MainFrm reads this static value for the label.
             TrafficModel1.Models.TrafficEntities.StandardErr = Math.Round(ErrValue, 3);
             Debug.WriteLine("ErrorValue: " + TrafficModel1.Models.TrafficEntities.StandardErr.ToString());
@@ -267,7 +267,7 @@ namespace GravityModel
             System.Collections.ArrayList TripsCountsDestn = new System.Collections.ArrayList();
             // The size matches the five DestSum columns, one slot filled per column.
             int[] origNum = new int[5];
-            ds = DataAceess.SelectSet(
+            ds = DataAccess.SelectSet(
                 "select Origin_Number,Destination1 as DestSum1,Destination2 as DestSum2,Destination3 as DestSum3,Destination4 as DestSum4,Destination5 as DestSum5 from OD_iteration ",
                 "OD_iteration");
             foreach (DataColumn column in ds.Tables[0].Columns)
@@ -288,7 +288,7 @@ namespace GravityModel
                             }
 
                             rowNum++;
-                            sum += DataAceess.GetRowSum(index, rowNum, column);
+                            sum += DataAccess.GetRowSum(index, rowNum, column);
 
                         }
                     }
@@ -360,7 +360,7 @@ namespace GravityModel
             }
             Debug.WriteLine("DestResultSum: " + OrigSum.ToString());
             // The same call runs this batch of updates.
-            DataAceess.InsertTripsValue(totalInsertInto);
+            DataAccess.InsertTripsValue(totalInsertInto);
         }
     }
 
