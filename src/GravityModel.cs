@@ -185,13 +185,13 @@ namespace GravityModel
             // rowNum here is the non-null row count of the last DestSum column only.
             DataAccess.Creattable(rowNum);
 
-            // Despite its name, OrigSum totals the destination column sums and is the denominator
-            // below. Both lists always have equal length because they are filled together.
-            double OrigSum = 0;
+            // TotalTrips totals the destination column sums and is the denominator below. Both
+            // lists always have equal length because they are filled together.
+            double TotalTrips = 0;
             for (int j = 1; j <= TripsCountsOrig.Count; j++)
             {
 
-                OrigSum += Math.Round(Convert.ToDouble(TripsCountsDestn[j - 1]), 3);
+                TotalTrips += Math.Round(Convert.ToDouble(TripsCountsDestn[j - 1]), 3);
 
             }
 
@@ -210,10 +210,10 @@ namespace GravityModel
                 tempStr3 = "";
                 for (int j = 0; j < TripsCountsDestn.Count; j++)
                 {
-                    // Trips are the destination total times the origin total over OrigSum. 40 * 30
-                    // / 200 = 6.
+                    // Trips are the destination total times the origin total over TotalTrips.
+                    // 40 * 30 / 200 = 6.
                     ODTrips = Convert.ToInt32(Math.Round(Convert.ToDouble(TripsCountsDestn[j].ToString()), 3) *
-                        Math.Round(Convert.ToDouble(TripsCountsOrig[i].ToString()), 3) / OrigSum);
+                        Math.Round(Convert.ToDouble(TripsCountsOrig[i].ToString()), 3) / TotalTrips);
                     // The diagonal is left out, so origin i writes no Destination(i+1) value.
                     if (i != j)
                     {
@@ -308,10 +308,10 @@ namespace GravityModel
             Debug.Write("DestSum: " + destSum.ToString());
             Debug.WriteLine("OriginSum: " + sum.ToString());
             Debug.WriteLine("OrgnNumber[]: " + origNum[0].ToString() + " " + origNum[1].ToString() + " " + origNum[2].ToString() + " " + origNum[3].ToString());
-            double OrigSum = 0;
+            double TotalTrips = 0;
             for (int j = 1; j <= TripsCountsOrig.Count; j++)
             {
-                OrigSum += Math.Round(Convert.ToDouble(TripsCountsDestn[j - 1]), 3);
+                TotalTrips += Math.Round(Convert.ToDouble(TripsCountsDestn[j - 1]), 3);
             }
             string totalInsertInto = "";
             string tempStr1 = "";
@@ -331,7 +331,7 @@ namespace GravityModel
                         // Inputs are rounded to whole numbers first, not to 3 places as in
                         // GravityIteration1. Halves go to even, so 28.5 becomes 28.
                         ODTrips = Convert.ToInt32(Math.Round(Convert.ToDouble(TripsCountsDestn[j].ToString()), 0) *
-                         Math.Round(Convert.ToDouble(TripsCountsOrig[i].ToString()), 0) / OrigSum);
+                         Math.Round(Convert.ToDouble(TripsCountsOrig[i].ToString()), 0) / TotalTrips);
                         // The four branches place commas so the last written column ends the SET
                         // list. For the last origin that column is n-2 because of the skipped
                         // diagonal.
@@ -358,7 +358,7 @@ namespace GravityModel
                 totalInsertInto = totalInsertInto + tempStr1 + ";";
 
             }
-            Debug.WriteLine("DestResultSum: " + OrigSum.ToString());
+            Debug.WriteLine("DestResultSum: " + TotalTrips.ToString());
             // The same call runs this batch of updates.
             DataAccess.InsertTripsValue(totalInsertInto);
         }

@@ -151,9 +151,9 @@ namespace GravityModel.Models
             OriginNumber.Value = OriginNo;
             command.Parameters.Add(OriginNumber);
 
-            SqlParameter Destination1 = new SqlParameter("@Destination" + destNo, SqlDbType.Decimal);
-            Destination1.Value = OD_Trips;
-            command.Parameters.Add(Destination1);
+            SqlParameter Destination = new SqlParameter("@Destination" + destNo, SqlDbType.Decimal);
+            Destination.Value = OD_Trips;
+            command.Parameters.Add(Destination);
 
             command.CommandText = queryString;
             command.Connection = sqlConnection;

@@ -8,10 +8,10 @@ namespace TrafficModel1.Models
     /// </summary>
     internal class TrafficEntities
     {
-        public TrafficEntities(double kFactor1, double kFactor2, double kFactor3, double kFactor4, double kFactor5)
+        public TrafficEntities(double largeUrbanArea, double mediumUrbanArea, double multiModalTransportation, double smallUrbanArea, double transitionUrbanArea)
         {
-            LargeUrbanArea = kFactor1; MediumUrbanArea = kFactor2; MultiModalTransportation = kFactor3;
-            SmallUrbanArea = kFactor4; TransitionUrbanArea = kFactor5;
+            LargeUrbanArea = largeUrbanArea; MediumUrbanArea = mediumUrbanArea; MultiModalTransportation = multiModalTransportation;
+            SmallUrbanArea = smallUrbanArea; TransitionUrbanArea = transitionUrbanArea;
         }
         [Key]
         public string OD_Matrix { get; set; }
