@@ -1,7 +1,9 @@
+using System.Collections;
 using System.Data;
 using GravityModel.Models;
 using System.Diagnostics;
 using System.Windows.Forms;
+using TrafficModel1.Models;
 
 namespace GravityModel
 {
@@ -12,7 +14,7 @@ namespace GravityModel
     /// </summary>
     public class GravityModel
     {
-        readonly DA<TrafficModel1.Models.TrafficEntities> DataAccess = new DA<TrafficModel1.Models.TrafficEntities>();
+        readonly DA<TrafficEntities> DataAccess = new DA<TrafficEntities>();
         /// <summary>
         /// Gravity model for the transportation industry.
         /// The origin and destination values of every zone are weighted by the K-factor,
@@ -27,8 +29,8 @@ namespace GravityModel
             {
                 DataSet ds = new DataSet();
 
-                System.Collections.ArrayList originCounts = new System.Collections.ArrayList();
-                System.Collections.ArrayList DestinCounts = new System.Collections.ArrayList();
+                ArrayList originCounts = new ArrayList();
+                ArrayList DestinCounts = new ArrayList();
                 double origSum = 0;
                 double destSum = 0;
                 double ODTrips = 0;
@@ -61,9 +63,9 @@ namespace GravityModel
                                 zoneNumber = Convert.ToInt32(row["Zone_Number"]);
                                 Debug.WriteLine(" DistrictName: " + districtName +
                                                 "\n ZoneNumber: " + zoneNumber);
-                                originCounts.Add(row[column.ColumnName.ToString()].ToString());
-                                Debug.WriteLine($"KFactor set to here: {TrafficModel1.Models.TrafficEntities.KFactor}");
-                                origSum += Math.Round(Convert.ToDouble(row[column.ColumnName.ToString()].ToString()) * TrafficModel1.Models.TrafficEntities.KFactor, 3);
+                                originCounts.Add(row[column.ColumnName].ToString());
+                                Debug.WriteLine($"KFactor set to here: {TrafficEntities.KFactor}");
+                                origSum += Math.Round(Convert.ToDouble(row[column.ColumnName].ToString()) * TrafficEntities.KFactor, 3);
                             }
                         }
                     }
@@ -77,9 +79,9 @@ namespace GravityModel
                                 // destSum is the denominator below, with each term weighted and
                                 // rounded to 3 places. Destination values 100 and 200 with KFactor
                                 // 0.065 give 6.5 + 13 = 19.5.
-                                destSum += Math.Round(Convert.ToDouble(row[column.ColumnName].ToString()) * TrafficModel1.Models.TrafficEntities.KFactor, 3);
-                                Debug.WriteLine("DestSum row String: " + column.ColumnName.ToString());
-                                Debug.WriteLine("row destin val: " + row[column.ColumnName.ToString()].ToString());
+                                destSum += Math.Round(Convert.ToDouble(row[column.ColumnName].ToString()) * TrafficEntities.KFactor, 3);
+                                Debug.WriteLine("DestSum row String: " + column.ColumnName);
+                                Debug.WriteLine("row destin val: " + row[column.ColumnName].ToString());
                             }
                         }
                     }
@@ -96,8 +98,8 @@ namespace GravityModel
                         progressBar.Value += 1;
                         //To figure out the k, o, or any OD characteristic values relatively.
                         //Then Plug them into the gravity model to get ODTrips
-                        double OrigValue = Convert.ToDouble(originCounts[i - 1]) * TrafficModel1.Models.TrafficEntities.KFactor;
-                        double DestValue = Convert.ToDouble(DestinCounts[j - 1]) * TrafficModel1.Models.TrafficEntities.KFactor;
+                        double OrigValue = Convert.ToDouble(originCounts[i - 1]) * TrafficEntities.KFactor;
+                        double DestValue = Convert.ToDouble(DestinCounts[j - 1]) * TrafficEntities.KFactor;
                         // KFactor weights both factors and the denominator, so the result scales
                         // with KFactor once. Origin 100 and destination 200 give 6.5 * 13 / 19.5 =
                         // 4.333. A zero destSum gives Infinity or NaN, not an exception.
@@ -130,8 +132,8 @@ namespace GravityModel
             DataSet ds = new DataSet();
             double sum, destSum;
             sum = destSum = 0;
-            System.Collections.ArrayList TripsCountsOrig = new System.Collections.ArrayList();
-            System.Collections.ArrayList TripsCountsDestn = new System.Collections.ArrayList();
+            ArrayList TripsCountsOrig = new ArrayList();
+            ArrayList TripsCountsDestn = new ArrayList();
             int origNum = 0;
             // The query returns exactly five DestSum columns, so each list below gets five
             // entries.
@@ -164,7 +166,7 @@ namespace GravityModel
                             {
                                 rowNum += 1;
                                 sum += DataAccess.GetRowSum(index, rowNum, column);
-                                destSum += Convert.ToDouble(row[column.ColumnName.ToString()].ToString());
+                                destSum += Convert.ToDouble(row[column.ColumnName].ToString());
                             }
                         }
                     }
@@ -249,8 +251,8 @@ namespace GravityModel
 
             double ErrValue = DataAccess.TestError(TripsCountsOrig, TripsCountsDestn);
             // MainFrm reads this static value for the label.
-            TrafficModel1.Models.TrafficEntities.StandardErr = Math.Round(ErrValue, 3);
-            Debug.WriteLine("ErrorValue: " + TrafficModel1.Models.TrafficEntities.StandardErr.ToString());
+            TrafficEntities.StandardErr = Math.Round(ErrValue, 3);
+            Debug.WriteLine("ErrorValue: " + TrafficEntities.StandardErr.ToString());
         }
         /// <summary>
         /// Iter2 method recalculates the origin destination trips of the first iteration
@@ -263,8 +265,8 @@ namespace GravityModel
             DataSet ds = new DataSet();
             double sum, destSum;
             sum = destSum = 0;
-            System.Collections.ArrayList TripsCountsOrig = new System.Collections.ArrayList();
-            System.Collections.ArrayList TripsCountsDestn = new System.Collections.ArrayList();
+            ArrayList TripsCountsOrig = new ArrayList();
+            ArrayList TripsCountsDestn = new ArrayList();
             // The size matches the five DestSum columns, one slot filled per column.
             int[] origNum = new int[5];
             ds = DataAccess.SelectSet(
@@ -284,7 +286,7 @@ namespace GravityModel
                             // advance for every row, unlike in GravityIteration1.
                             if (row[column.ColumnName] != null && !String.IsNullOrEmpty(row[column.ColumnName].ToString()))
                             {
-                                destSum += Convert.ToDouble(row[column.ColumnName.ToString()].ToString());
+                                destSum += Convert.ToDouble(row[column.ColumnName].ToString());
                             }
 
                             rowNum++;

@@ -5,12 +5,13 @@ using GravityModel.Misc;
 using Microsoft.Win32;
 using System.Diagnostics;
 using GravityModel;
+using TrafficModel1.Models;
 
 namespace GravityModel
 {
     public partial class MainFrm : Form
     {
-        readonly Models.DA<TrafficModel1.Models.TrafficEntities> _ODMatrix = new Models.DA<TrafficModel1.Models.TrafficEntities>();
+        readonly Models.DA<TrafficEntities> _ODMatrix = new Models.DA<TrafficEntities>();
         private GravityModel GM = new GravityModel();
 
         public MainFrm()
@@ -60,7 +61,7 @@ namespace GravityModel
 
                 //prog visiblilty & std errors refresh
                 MainprogressBar.Visible = false;
-                ErrorLbl.Text = "Standard Error =" + TrafficModel1.Models.TrafficEntities.StandardErr;
+                ErrorLbl.Text = "Standard Error =" + TrafficEntities.StandardErr;
             }
             else
             {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GravityModel.Misc;
+using GravityModel.Models;
 
 namespace GravityModel
 {
@@ -50,8 +51,8 @@ namespace GravityModel
                 return;
             }
 
-            DA<global::GravityModel.Models.Users> userDA = new DA<global::GravityModel.Models.Users>(global::GravityModel.Models.MySession.MainConnectionString);
-            global::GravityModel.Models.Users user = new global::GravityModel.Models.Users
+            Misc.DA<Users> userDA = new Misc.DA<Users>(MySession.MainConnectionString);
+            Users user = new Users
             {
                 username = txtName.Text,
                 email = txtEmail.Text,

@@ -16,10 +16,10 @@ namespace GravityModel.Models
             // AUTOMATICALLITY CALLS [Dispose] AT THE END OF THE CODE"
 
             // WORSE DOING: connection.Open(); _ AND IF AN ERROR EVENT, THE CONNECTION WILL BE OPEN [NEVER CLOSED]
-            Microsoft.Data.SqlClient.SqlConnection sqlConnection;
+            SqlConnection sqlConnection;
             // The using block disposes the connection even when Fill throws. Fill opens a closed
             // connection itself and closes it again, so no Open call is needed here.
-            using (sqlConnection = new Microsoft.Data.SqlClient.SqlConnection())
+            using (sqlConnection = new SqlConnection())
             {
                 DataSet DSet = new DataSet();
                 // we need a connection string + sql command + load data into a data set
@@ -50,7 +50,7 @@ namespace GravityModel.Models
             DataTable dt = new DataTable();
 
             SqlConnection sqlConnection = new SqlConnection();
-            sqlConnection.ConnectionString = Models.MySession.CurrentCompany.ConnectionString;
+            sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
 
             // The schema is set before Fill, so Fill maps result columns onto these columns by
             // name. Result columns with other names are added as extra columns.
@@ -76,7 +76,7 @@ namespace GravityModel.Models
                         Directory.CreateDirectory(datasetpath);
                     }
 
-                    string tazfile = System.IO.Path.Combine(datasetpath, "TAZ2.csv");
+                    string tazfile = Path.Combine(datasetpath, "TAZ2.csv");
                     using (StreamReader sr = new StreamReader(tazfile))
                     {
                         string line;
@@ -158,7 +158,7 @@ namespace GravityModel.Models
             command.CommandText = queryString;
             command.Connection = sqlConnection;
             command.CommandType = CommandType.Text;
-            Debug.WriteLine("Command =" + command.CommandText.ToString());
+            Debug.WriteLine("Command =" + command.CommandText);
             // The reader is closed straight away so that the connection can be closed after it.
             SqlDataReader sqlDataReader = command.ExecuteReader();
             sqlDataReader.Close();
@@ -210,7 +210,7 @@ namespace GravityModel.Models
             if (!string.IsNullOrEmpty(Column.ColumnName) && !string.IsNullOrEmpty(Column.Table.Rows[OriginNo][DestNo].ToString())
                 && Column.ColumnName.StartsWith("DestSum", StringComparison.OrdinalIgnoreCase))
             {
-                D1Sumonly += (Convert.ToDouble(Column.Table.Rows[OriginNo][DestNo].ToString())); //Destiny Sum per origin D+n for n <= Dest Count
+                D1Sumonly += Convert.ToDouble(Column.Table.Rows[OriginNo][DestNo].ToString()); //Destiny Sum per origin D+n for n <= Dest Count
             }
 
             return D1Sumonly;
@@ -238,10 +238,10 @@ namespace GravityModel.Models
         /// </summary>
         public void InsertTripsValue(string SQLSyntx)
         {
-            using Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
 
-            using (Microsoft.Data.SqlClient.SqlCommand cmd = new Microsoft.Data.SqlClient.SqlCommand(SQLSyntx, sqlConnection))
+            using (SqlCommand cmd = new SqlCommand(SQLSyntx, sqlConnection))
             {
                 sqlConnection.Open();
                 Debug.Write(SQLSyntx);
@@ -256,10 +256,10 @@ namespace GravityModel.Models
         /// </summary>
         public void ResetData()
         {
-            using Microsoft.Data.SqlClient.SqlConnection sqlConnection = new Microsoft.Data.SqlClient.SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = MySession.CurrentCompany.ConnectionString;
 
-            using (Microsoft.Data.SqlClient.SqlCommand cmd = new Microsoft.Data.SqlClient.SqlCommand("drop table OD_iteration; delete from OD_Matrix", sqlConnection))
+            using (SqlCommand cmd = new SqlCommand("drop table OD_iteration; delete from OD_Matrix", sqlConnection))
             {
                 sqlConnection.Open();
                 cmd.ExecuteNonQuery();
