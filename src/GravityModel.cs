@@ -185,7 +185,7 @@ namespace GravityModel
 
 
             // rowNum here is the non-null row count of the last DestSum column only.
-            DataAccess.Creattable(rowNum);
+            DataAccess.CreateTable(rowNum);
 
             // TotalTrips totals the destination column sums and is the denominator below. Both
             // lists always have equal length because they are filled together.

@@ -171,7 +171,7 @@ namespace GravityModel.Models
         /// decimal(18,3), Destination2 decimal(18,3) );". The CREATE fails if the table already
         /// exists, so ResetData must drop it first.
         /// </summary>
-        public void Creattable(int DestsNo)
+        public void CreateTable(int DestsNo)
         {
             using SqlConnection sqlConnection = new SqlConnection();
             SqlCommand sqlCommand = new SqlCommand();
@@ -251,7 +251,7 @@ namespace GravityModel.Models
         }
 
         /// <summary>
-        /// Drops OD_iteration, so that Creattable can create it again, and empties OD_Matrix in one
+        /// Drops OD_iteration, so that CreateTable can create it again, and empties OD_Matrix in one
         /// batch.
         /// </summary>
         public void ResetData()
