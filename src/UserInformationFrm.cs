@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GravityModel.Misc;
-using GravityModel.Models;
 
 namespace GravityModel
 {
@@ -51,8 +50,8 @@ namespace GravityModel
                 return;
             }
 
-            Misc.DA<Users> userDA = new Misc.DA<Users>(MySession.MainConnectionString);
-            Users user = new Users
+            DA<Models.Users> userDA = new DA<Models.Users>(Models.MySession.MainConnectionString);
+            Models.Users user = new Models.Users
             {
                 username = txtName.Text,
                 email = txtEmail.Text,
